@@ -1,0 +1,35 @@
+namespace Lorvalor.Client.Setup.Model.Api
+{
+    using System.Management;
+
+    /// <summary>
+    /// Hardware utils!
+    /// </summary>
+    internal class HwUtils
+    {
+        /// <summary>
+        /// Gets processor id (which should be hardware id of the device)!
+        /// </summary>
+        /// <returns>Id of device (or null if any error occurred)!</returns>
+        public static string GetProcessorId()
+        {
+            try
+            {
+                // Returns the first processor's id. Any WMI failure, or a missing value, yields
+                // null.
+                var mbs = new ManagementObjectSearcher("Select ProcessorID From Win32_processor");
+                ManagementObjectCollection mbsList = mbs.Get();
+                foreach (ManagementObject mo in mbsList)
+                {
+                    return mo["ProcessorID"].ToString();
+                }
+
+                return null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+    }
+}
