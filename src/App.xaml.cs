@@ -84,9 +84,9 @@ namespace Lorvalor.Client.Setup
                     .Select(arg => arg.Substring("--inactivityTimeout=".Length))
                     .Select(val =>
                     {
-                        int inactivityTimeout;
-                        int.TryParse(val, out inactivityTimeout);
-                        return inactivityTimeout;
+                        int parsedSeconds;
+                        int.TryParse(val, out parsedSeconds);
+                        return parsedSeconds;
                     })
                     .Where(seconds => seconds > 0)
                     .FirstOrDefault();

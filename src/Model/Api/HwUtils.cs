@@ -1,5 +1,7 @@
 namespace Lorvalor.Client.Setup.Model.Api
 {
+    using System;
+    using System.IO;
     using System.Management;
 
     /// <summary>
@@ -30,6 +32,14 @@ namespace Lorvalor.Client.Setup.Model.Api
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Gets free space of the system drive in bytes!
+        /// </summary>
+        public static long GetSystemDriveFreeSpace()
+        {
+            return new DriveInfo(Path.GetPathRoot(Environment.SystemDirectory)).AvailableFreeSpace;
         }
     }
 }

@@ -1,0 +1,13 @@
+namespace Lorvalor.Client.Setup.View.Screens.Setup
+{
+    /// <summary>
+    /// Choice of the language.
+    /// </summary>
+    public partial class FirstSettingsScreen
+    {
+        public FirstSettingsScreen()
+        {
+            InitializeComponent();
+        }
+    }
+}
