@@ -83,7 +83,7 @@ namespace Lorvalor.Client.Setup.Model
             IScreen screen = _currentScreen;
             screen.ViewModel.ValidateFormAsync(valid =>
             {
-                if (!valid || screen != _currentScreen)
+                if (!valid)
                 {
                     return;
                 }
