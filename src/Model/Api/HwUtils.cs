@@ -19,11 +19,16 @@ namespace Lorvalor.Client.Setup.Model.Api
             {
                 // Returns the first processor's id. Any WMI failure, or a missing value, yields
                 // null.
-                var mbs = new ManagementObjectSearcher("Select ProcessorID From Win32_processor");
-                ManagementObjectCollection mbsList = mbs.Get();
-                foreach (ManagementObject mo in mbsList)
+                using (var mbs = new ManagementObjectSearcher("Select ProcessorID From Win32_processor"))
+                using (ManagementObjectCollection mbsList = mbs.Get())
                 {
-                    return mo["ProcessorID"].ToString();
+                    foreach (ManagementObject mo in mbsList)
+                    {
+                        using (mo)
+                        {
+                            return mo["ProcessorID"].ToString();
+                        }
+                    }
                 }
 
                 return null;
