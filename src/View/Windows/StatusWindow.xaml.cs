@@ -52,14 +52,14 @@ namespace Lorvalor.Client.Setup.View.Windows
         private List<IScreen> GetScreensListFromUi()
         {
             var returnScreens = new List<IScreen>();
-            foreach (var screen in this.ScreensContainer.Children)
+            foreach (var child in this.ScreensContainer.Children)
             {
                 // Children that do not implement IScreen are skipped, so the list can be shorter
                 // than the container's children.
-                var removeMeScreen = screen as IScreen;
-                if (removeMeScreen != null)
+                var screen = child as IScreen;
+                if (screen != null)
                 {
-                    returnScreens.Add(removeMeScreen);
+                    returnScreens.Add(screen);
                 }
             }
 
