@@ -31,8 +31,7 @@ namespace Lorvalor.Client.Setup.Converters
                 languageName = resourceManager.GetString("LanguageName", cultureInfo) ?? string.Empty;
             }
 
-            languageName = FirstCaps(languageName, cultureInfo);
-            return languageName;
+            return FirstCaps(languageName, cultureInfo);
         }
 
         private static string FirstCaps(string languageName, CultureInfo ci)

@@ -73,7 +73,6 @@ namespace Lorvalor.Client.Setup.Model.Api
             }
 
             // read response
-            var encode = Encoding.UTF8;
             Stream responseStream = webResponse?.GetResponseStream();
             // No response at all, for example on a connection failure, gives just the exception
             // message.
@@ -87,7 +86,7 @@ namespace Lorvalor.Client.Setup.Model.Api
                 };
             }
 
-            var reader = new StreamReader(responseStream, encode);
+            var reader = new StreamReader(responseStream, Encoding.UTF8);
             string jsonString = reader.ReadToEnd();
             reader.Close();
             webResponse.Close();

@@ -143,8 +143,7 @@ namespace Lorvalor.Client.Setup.Model.Settings
             var serializer = new BasicSettingsSerializer(this._logger);
             // Saves the BasicSettings property as it currently is. If LoadBasicSettings was never
             // called, that value is null.
-            bool success = serializer.Save(this.BasicSettings, _basicSettingsFile);
-            return success;
+            return serializer.Save(this.BasicSettings, _basicSettingsFile);
         }
     }
 }

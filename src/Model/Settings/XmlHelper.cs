@@ -105,8 +105,7 @@ namespace Lorvalor.Client.Setup.Model.Settings
                 finalElements.Insert(insertNewIndex++, newEle);
             }
 
-            var finalRoot = new XElement(newRoot.Name, finalElements);
-            return finalRoot;
+            return new XElement(newRoot.Name, finalElements);
         }
     }
 }
